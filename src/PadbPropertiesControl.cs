@@ -246,9 +246,11 @@ namespace Agilent.Dalvinor.Padb
 
                     // locate beginning of PADB configuration settings for this data bus (module)
                     bool foundPadbXmlTree = reader.ReadToFollowing("CalTestPadb");
-                    // If the module block is absent, the reader ends at EOF and the loop does not
-                    // run. ReadEndElement below then throws, and the catch shows the warning.
-                    foundPadbXmlTree = reader.ReadToFollowing(moduleIdentifier);
+                    // If only the module block is absent, nothing is loaded and the designer
+                    // defaults remain. Without the CalTestPadb root the reader ends at EOF,
+                    // ReadEndElement below throws, and the catch shows the warning.
+                    if (foundPadbXmlTree && !reader.ReadToFollowing(moduleIdentifier))
+                        return;
 
                     // Each field's own end tag is consumed inside the loop. The first EndElement
                     // seen here is therefore the module's closing tag.
