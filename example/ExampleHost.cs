@@ -64,16 +64,30 @@ namespace Agilent.Dalvinor.Padb.Example
             mRunButton.Enabled = false;
             Thread dataBusThread = new Thread(delegate()
             {
-                ResultField sequence = new ResultField("Sequence", "PADB example", null);
-                mResultsManager.ResultsStarted("Sequence", sequence);
-                DataBus.PublishPadbSettings();
-                foreach (string line in mTestPoints)
+                string failure = null;
+                try
                 {
-                    if (line.Trim().Length > 0)
-                        PublishTestPoint(mResultsManager, line);
+                    ResultField sequence = new ResultField("Sequence", "PADB example", null);
+                    mResultsManager.ResultsStarted("Sequence", sequence);
+                    DataBus.PublishPadbSettings();
+                    foreach (string line in mTestPoints)
+                    {
+                        if (line.Trim().Length > 0)
+                            PublishTestPoint(mResultsManager, line);
+                    }
+                    mResultsManager.ResultsPublished("Sequence", sequence);
                 }
-                mResultsManager.ResultsPublished("Sequence", sequence);
-                BeginInvoke(new MethodInvoker(delegate { mRunButton.Enabled = true; }));
+                catch (Exception e)
+                {
+                    // The adapter passes a failed upload on to the host, which reports it.
+                    failure = e.Message;
+                }
+                BeginInvoke(new MethodInvoker(delegate
+                {
+                    mRunButton.Enabled = true;
+                    if (failure != null)
+                        MessageBox.Show(this, failure, "Run failed");
+                }));
             });
             dataBusThread.Start();
             return dataBusThread;

@@ -1,6 +1,7 @@
 namespace Agilent.Dalvinor.Padb.Tests
 {
     using System.Linq;
+    using System.Net;
     using System.Threading;
     using System.Windows.Forms;
     using Agilent.CalTest.ModuleCommon;
@@ -46,7 +47,7 @@ namespace Agilent.Dalvinor.Padb.Tests
                 Assert.Equal(new[] { "URL", Loader.SocoUrl }, stored[0]);
                 Assert.Equal("KEYS", stored[1][0]);
                 Assert.Contains("TEST_RUN=Run 7", stored[1]);
-                Assert.Contains("TEST_RUN_STATUS=P", stored[1]);
+                Assert.Contains("TEST_RUN_STATUS=F", stored[1]);
                 Assert.Contains(stored[1], key => key.StartsWith("TEST_RUN_START_TIME="));
                 Assert.Contains(stored[1], key => key.StartsWith("TEST_RUN_DURATION="));
                 Assert.Equal(5, stored.Length);
@@ -70,6 +71,27 @@ namespace Agilent.Dalvinor.Padb.Tests
                 PublishItem("PADB Site", "Site", "AMC");
                 Run("Harmonics,5,dBc,,");
                 Assert.Equal(new[] { "URL", Loader.AmcUrl }, loader.Stored[0]);
+            }
+        }
+
+        [Fact]
+        public void AFailedUploadIsPassedOnAndTheNextRunSendsOnlyItsOwnResults()
+        {
+            IWebProxy defaultProxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://localhost:1", false);
+            try
+            {
+                Assert.Throws<WebException>(() => Run("Harmonics,5,dBc,0,3"));
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = defaultProxy;
+            }
+            using (Loader loader = new Loader())
+            {
+                Run("Harmonics,2,dBc,0,3");
+                Assert.Contains("TEST_RUN_STATUS=P", loader.Stored[1]);
+                Assert.Equal(4, loader.Stored.Length);
             }
         }
 

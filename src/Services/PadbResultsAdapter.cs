@@ -174,7 +174,12 @@ namespace Agilent.Dalvinor.Padb.Services
 						mResultSet["RESULT_VALUES"] = mDatum;
 						mResultSet["RESULT_UNITS"] = resultField.Units;
 						if (mDatum >= mLowerLimit & mDatum <= mUpperLimit) mResultSet["RESULT_STATUSES"] = "P";
-						else mResultSet["RESULT_STATUSES"] = "F";
+						else
+						{
+							// One failed point fails the whole run.
+							mResultSet["RESULT_STATUSES"] = "F";
+							mTestRunStatus = "F";
+						}
 					}
 				}
 				mResultSet["ALGORITHMS"] = this.Module.OperationName;
@@ -234,12 +239,14 @@ namespace Agilent.Dalvinor.Padb.Services
 				{
 					ex = e;
 					System.Diagnostics.Trace.WriteLine("Exception occurred while sending PADB data to the webservice:\n" + e.Message);
+					// The caller is told of the failed upload.
+					throw;
 				}
 				finally
 				{					
 					if (ex == null) System.Diagnostics.Trace.WriteLine("PADB data sent to the PADB web service.");
-					// Collected result sets are discarded whether or not the send succeeded. A
-					// failed upload is lost and is not retried on the next run.
+					// Collected result sets are discarded whether or not the send succeeded, so a
+					// failed upload is not sent again with the next run's keys.
 					mResultSets.Clear();
 				}
 			}
