@@ -439,7 +439,7 @@ namespace Agilent.Dalvinor.Padb
                 // doesn't exist, make new file
                 dataBusXmlSettings.AppendChild(dataBusXmlSettings.CreateElement("CalTestPadb"));
 
-                dataBusXmlSettings.FirstChild.AppendChild(dataBusXmlSettings.CreateElement(moduleIdentifier));
+                dataBusXmlSettings.DocumentElement.AppendChild(dataBusXmlSettings.CreateElement(moduleIdentifier));
             }
 
             // locate data bus setting node.  if it doesn't exist, create it.
@@ -447,7 +447,7 @@ namespace Agilent.Dalvinor.Padb
 
             if (moduleSettings == null)
             {
-                moduleSettings = dataBusXmlSettings.FirstChild.AppendChild(dataBusXmlSettings.CreateElement(moduleIdentifier));
+                moduleSettings = dataBusXmlSettings.DocumentElement.AppendChild(dataBusXmlSettings.CreateElement(moduleIdentifier));
             }
 
             // The module block is emptied and rewritten in full, so fields read but no longer
@@ -505,12 +505,9 @@ namespace Agilent.Dalvinor.Padb
             moduleSettings.AppendChild(dataBusXmlSettings.CreateElement("NotificationEmail"));
             moduleSettings.LastChild.InnerText = mEmailTextBox.Text;
 
-            // OpenOrCreate followed by SetLength(0) truncates an existing file. Without the
-            // truncation, a shorter document would leave the old file's tail behind.
-            FileStream xmlFile = File.Open(Assembly.GetEntryAssembly().Location +
-                ".padb.config", FileMode.OpenOrCreate);
-
-            xmlFile.SetLength(0); // clears existing file
+            // The document is written to memory first, so a save that throws, for example on a
+            // character that XML cannot hold, leaves the file as it was.
+            MemoryStream xmlBuffer = new MemoryStream();
 
             XmlWriterSettings xmlFormat = new XmlWriterSettings();
             xmlFormat.OmitXmlDeclaration = true;
@@ -521,11 +518,20 @@ namespace Agilent.Dalvinor.Padb
             xmlFormat.OmitXmlDeclaration = true;
             xmlFormat.ConformanceLevel = ConformanceLevel.Document;
 
-            XmlWriter writer = XmlWriter.Create(xmlFile, xmlFormat);
+            XmlWriter writer = XmlWriter.Create(xmlBuffer, xmlFormat);
 
-            // commit changes to the file
             dataBusXmlSettings.Save(writer);
             writer.Flush();
+
+            // OpenOrCreate followed by SetLength(0) truncates an existing file. Without the
+            // truncation, a shorter document would leave the old file's tail behind.
+            FileStream xmlFile = File.Open(Assembly.GetEntryAssembly().Location +
+                ".padb.config", FileMode.OpenOrCreate);
+
+            xmlFile.SetLength(0); // clears existing file
+
+            // commit changes to the file
+            xmlBuffer.WriteTo(xmlFile);
             xmlFile.Close();
         }
     }
