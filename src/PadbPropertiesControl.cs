@@ -233,7 +233,7 @@ namespace Agilent.Dalvinor.Padb
                 try
                 {
                     bool deviceCheckBox = false;
-                    bool deviceSNCheckBox = false; ;
+                    bool deviceSNCheckBox = false;
                     bool deviceFWCheckBox = false;
                     TextBox settingValue = null;
 
@@ -515,7 +515,6 @@ namespace Agilent.Dalvinor.Padb
             xmlFormat.IndentChars = "\t";
             // UTF-8 without a byte order mark. The reader accepts either form.
             xmlFormat.Encoding = new UTF8Encoding(false);
-            xmlFormat.OmitXmlDeclaration = true;
             xmlFormat.ConformanceLevel = ConformanceLevel.Document;
 
             XmlWriter writer = XmlWriter.Create(xmlBuffer, xmlFormat);
@@ -525,8 +524,7 @@ namespace Agilent.Dalvinor.Padb
 
             // OpenOrCreate followed by SetLength(0) truncates an existing file. Without the
             // truncation, a shorter document would leave the old file's tail behind.
-            FileStream xmlFile = File.Open(Assembly.GetEntryAssembly().Location +
-                ".padb.config", FileMode.OpenOrCreate);
+            FileStream xmlFile = File.Open(configFile, FileMode.OpenOrCreate);
 
             xmlFile.SetLength(0); // clears existing file
 
