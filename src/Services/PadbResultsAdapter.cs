@@ -225,14 +225,14 @@ namespace Agilent.Dalvinor.Padb.Services
                         // Setting Url replaces the endpoint that the proxy constructor read from
                         // Settings.
                         proxy.Url = "http://loader-a.example/cgi-bin/org/of_apps/padbLoader/padbLoaderAsync.cgi";
-                        Object[] result = proxy.load(ArrayFromHashTable(mPadbKeys), mResultSets.ToArray());
+                        proxy.load(ArrayFromHashTable(mPadbKeys), mResultSets.ToArray());
                     }
                     else if (mSite == "AMC")
                     {
                         Agilent.Dalvinor.Padb.AmcPadbLoader.PadbLoaderSoapProxy proxy = new Agilent.Dalvinor.Padb.AmcPadbLoader.PadbLoaderSoapProxy();
                         proxy.Timeout = 600000;
                         proxy.Url = "http://loader-b.example/cgi-bin/org/of_apps/padbLoader/padbLoaderAsync.cgi";
-                        Object[] result = proxy.load(ArrayFromHashTable(mPadbKeys), mResultSets.ToArray());
+                        proxy.load(ArrayFromHashTable(mPadbKeys), mResultSets.ToArray());
                     }
 				}
 				catch (Exception e)
